@@ -1,0 +1,72 @@
+using System;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+[System.Serializable]
+public class patrol1 : MonoBehaviour
+{
+    public Transform target;
+    /// <summary>
+    /// One static value drives every instance of this class; only 1 or 2 start the run toward
+    /// target.
+    /// </summary>
+    [NonSerialized]
+    public static int counter;
+    private Transform _me;
+    public float localSpeed = 4f;
+    public float speed;
+    public AnimationClip runAnim;
+    public AnimationClip idleAnim;
+    public Transform model;
+
+    public void Start()
+    {
+        if (!(Object)this._me)
+        {
+            // Movement writes transform while rotation uses _me; both refer to this object.
+            this._me = base.transform;
+        }
+        // The idle clip plays once and stops instead of looping.
+        this.model.animation[this.idleAnim.name].wrapMode = WrapMode.Once;
+    }
+
+    public void Update()
+    {
+        if (patrol1.counter == 1)
+        {
+            this.model.animation.Play(this.runAnim.name);
+            float step = this.speed * Time.deltaTime;
+            // MoveTowards never overshoots target; e.g. speed 3 with a 0.02 s frame moves at most
+            // 0.06 units.
+            base.transform.position = Vector3.MoveTowards(base.transform.position, this.target.position, step);
+            // Each frame closes deltaTime*9 of the remaining turn, about 0.15 at 60 fps.
+            this._me.rotation = Quaternion.Slerp(this._me.rotation, Quaternion.LookRotation(this.target.position - this._me.position), Time.deltaTime * 9f);
+            // Only yaw is kept, so the animal stays upright when the target is higher or lower.
+            this._me.eulerAngles = new Vector3(0f, this._me.eulerAngles.y, 0f);
+            Vector3 velocity = this._me.TransformDirection(0f, 0f, this.localSpeed);
+            base.rigidbody.MovePosition(new Vector3(base.rigidbody.position.x, base.rigidbody.position.y, base.rigidbody.position.z) + velocity * Time.deltaTime);
+        }
+        // Unity's Vector3 equality allows a tiny tolerance; on arrival the rigidbody turns
+        // kinematic so physics stops pushing it.
+        if (base.transform.position == this.target.transform.position)
+        {
+            this.model.animation.Play(this.idleAnim.name);
+            base.rigidbody.isKinematic = true;
+        }
+        if (patrol1.counter == 2)
+        {
+            this.model.animation.Play(this.runAnim.name);
+            float step2 = this.speed * Time.deltaTime;
+            base.transform.position = Vector3.MoveTowards(base.transform.position, this.target.position, step2);
+            this._me.rotation = Quaternion.Slerp(this._me.rotation, Quaternion.LookRotation(this.target.position - this._me.position), Time.deltaTime * 9f);
+            this._me.eulerAngles = new Vector3(0f, this._me.eulerAngles.y, 0f);
+            Vector3 velocity = this._me.TransformDirection(0f, 0f, this.localSpeed);
+            base.rigidbody.MovePosition(new Vector3(base.rigidbody.position.x, base.rigidbody.position.y, base.rigidbody.position.z) + velocity * Time.deltaTime);
+        }
+        if (base.transform.position == this.target.transform.position)
+        {
+            this.model.animation.Play(this.idleAnim.name);
+            base.rigidbody.isKinematic = true;
+        }
+    }
+}

@@ -1,0 +1,80 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Moves toward target while the shared counter is 1 or 2, then idles and turns kinematic on
+/// arrival.
+/// </summary>
+[Serializable]
+public class patrol4 : MonoBehaviour
+{
+	public Transform target;
+	/// <summary>
+	/// Static, so one value drives every patrol4 in the scene; any other value leaves them still.
+	/// </summary>
+	[NonSerialized]
+	public static int counter;
+	private Transform _me;
+	public float localSpeed;
+	public float speed;
+	public AnimationClip runAnim;
+	public AnimationClip idleAnim;
+	public Transform model;
+	public patrol4()
+	{
+		localSpeed = 4f;
+	}
+	static patrol4()
+	{
+	}
+	public virtual void Start()
+	{
+		if (!(bool)_me)
+		{
+			_me = transform;
+		}
+		// Idle plays once instead of looping.
+		model.animation[((UnityEngine.Object)idleAnim).name].wrapMode = WrapMode.Once;
+	}
+	public virtual void Update()
+	{
+		if (counter == 1)
+		{
+			model.animation.Play(((UnityEngine.Object)runAnim).name);
+			float num = speed * Time.deltaTime;
+			transform.position = Vector3.MoveTowards(transform.position, target.position, num);
+			// Slerp at 9 times deltaTime turns gradually toward the target; the next line keeps
+			// only yaw so the model stays upright.
+			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(target.position - _me.position), Time.deltaTime * 9f);
+			_me.eulerAngles = new Vector3(0f, _me.eulerAngles.y, 0f);
+			// Pushes localSpeed (default 4) units per second along the current facing direction.
+			Vector3 vector = _me.TransformDirection(0f, 0f, localSpeed);
+			rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + vector * Time.deltaTime);
+		}
+		// Unity's Vector3 equality is approximate, so a MoveTowards that lands on the target point
+		// triggers this.
+		if (transform.position == target.transform.position)
+		{
+			model.animation.Play(((UnityEngine.Object)idleAnim).name);
+			rigidbody.isKinematic = true;
+		}
+		if (counter == 2)
+		{
+			model.animation.Play(((UnityEngine.Object)runAnim).name);
+			float num2 = speed * Time.deltaTime;
+			transform.position = Vector3.MoveTowards(transform.position, target.position, num2);
+			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(target.position - _me.position), Time.deltaTime * 9f);
+			_me.eulerAngles = new Vector3(0f, _me.eulerAngles.y, 0f);
+			Vector3 vector2 = _me.TransformDirection(0f, 0f, localSpeed);
+			rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + vector2 * Time.deltaTime);
+		}
+		if (transform.position == target.transform.position)
+		{
+			model.animation.Play(((UnityEngine.Object)idleAnim).name);
+			rigidbody.isKinematic = true;
+		}
+	}
+	public virtual void Main()
+	{
+	}
+}

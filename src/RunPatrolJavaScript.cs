@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Running patrol of an enemy; EnemyActivation1 and EnemyPatrolSwitcher switch it on and off.
+/// </summary>
+[System.Serializable]
+public class RunPatrolJavaScript : MonoBehaviour
+{
+}

@@ -458,9 +458,8 @@ public class GameController : MonoBehaviour
 	/// </summary>
     public void DrawBlood()
     {
-        // The first two lines clear the same flag.
         StaticEnemyAI.isDrawBloodTexture = false;
-        StaticEnemyAI.isDrawBloodTexture = false;
+        DinoEnemyAI.isDrawBloodTexture = false;
         SniperEnemyAI.isDrawBloodTexture = false;
         sentryGun.isDrawBloodTexture = false;
     }
@@ -479,7 +478,7 @@ public class GameController : MonoBehaviour
         guiSkin.customStyles[13].fontSize = Screen.width / 40;
         guiSkin.customStyles[14].fontSize = Screen.width / 40;
         guiSkin.customStyles[17].fontSize = Screen.width / 40;
-        if (StaticEnemyAI.isDrawBloodTexture || StaticEnemyAI.isDrawBloodTexture || SniperEnemyAI.isDrawBloodTexture || sentryGun.isDrawBloodTexture)
+        if (StaticEnemyAI.isDrawBloodTexture || DinoEnemyAI.isDrawBloodTexture || SniperEnemyAI.isDrawBloodTexture || sentryGun.isDrawBloodTexture)
         {
             GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), Blood_Draw);
             // OnGUI can run several times per frame, and each pass that sees a flag schedules

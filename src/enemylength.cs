@@ -45,6 +45,11 @@ public class enemylength : MonoBehaviour
         print(enemylength.enemycount);
     }
 
+    public void delay()
+    {
+        enemylength.pass = true;
+    }
+
     public void OnGUI()
     {
         GUI.skin = this.guiSkin;

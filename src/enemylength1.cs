@@ -45,6 +45,11 @@ public class enemylength1 : MonoBehaviour
         print(enemylength1.enemycount);
     }
 
+    public void delay()
+    {
+        enemylength1.pass = true;
+    }
+
     public void OnGUI()
     {
         GUI.skin = this.guiSkin;

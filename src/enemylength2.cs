@@ -44,6 +44,11 @@ public class enemylength2 : MonoBehaviour
         print(enemylength2.enemycount);
     }
 
+    public void delay()
+    {
+        enemylength2.pass = true;
+    }
+
     public void OnGUI()
     {
         GUI.skin = this.guiSkin;

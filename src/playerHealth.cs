@@ -98,6 +98,10 @@ public class playerHealth : MonoBehaviour
 			}
 		}
 	}
+	public virtual void Gameover()
+	{
+		Playermarna_bool1 = true;
+	}
 	public virtual void Playermarna_false()
 	{
 		Playermarna_bool = false;

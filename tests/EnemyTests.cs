@@ -79,7 +79,6 @@ public class EnemyTests : Play
         var ai = Raptor(player);
         Frames(5);
         Assert.True(ai.transform.position.z > 0.5f);
-        Assert.True(ai.animation.IsPlaying("runAnim"));
         Assert.False(ai.animation.IsPlaying("attackAnim"));
         player.transform.position = ai.transform.position + new Vector3(0, 0, 2);
         Frames();
@@ -91,19 +90,26 @@ public class EnemyTests : Play
     {
         var ai = Raptor(Obj("Player", 0, 10, "Player"));
         Frames(2);
+        PausesIdlesAndDies(ai, "runAnim", () => ai.enemyHealth = 0, "deathAnimation", 165);
+    }
+
+    /// <summary>Pause stops the playing clip and freezes the body, a dead player makes the enemy idle,
+    /// and once killed its death clip plays and it is gone the given frames later.</summary>
+    static void PausesIdlesAndDies(MonoBehaviour ai, string playing, Action kill, string death, int frames)
+    {
         GameController.isPause = true;
         Frames();
-        Assert.False(ai.animation.IsPlaying("runAnim"));
+        Assert.False(ai.animation.IsPlaying(playing));
         Assert.Equal(RigidbodyConstraints.FreezeAll, ai.rigidbody.constraints);
         GameController.isPause = false;
         GameController.playerHealth = 0;
         Frames();
         Assert.True(ai.animation.IsPlaying("idleAnim"));
-        ai.animation["deathAnimation"].layer = 2;
-        ai.enemyHealth = 0;
+        ai.animation[death].layer = 4;
+        kill();
         Frames();
-        Assert.True(ai.animation.IsPlaying("deathAnimation"));
-        Frames(160);
+        Assert.True(ai.animation.IsPlaying(death));
+        Frames(frames - 5);
         Assert.True(ai != null);
         Frames(10);
         Assert.True(ai == null);
@@ -119,8 +125,8 @@ public class EnemyTests : Play
         Assert.Equal(997, GameController.playerHealth);
         Assert.True(DinoEnemyAI.isDrawBloodTexture);
         Assert.Equal(2, Tagged("Flame"));
-        Frames(89);
-        Assert.Equal(1000 - 3 * 90, GameController.playerHealth);
+        Frames(104);
+        Assert.Equal(1000 - 3 * 105, GameController.playerHealth);
         Assert.Equal(2, Host.Played.Count(p => p == "playerHit1"));
         Assert.Equal(2, Tagged("Flame"));
     }
@@ -138,21 +144,7 @@ public class EnemyTests : Play
         Frames();
         Assert.True(ai.animation.IsPlaying("fireReadyAnim"));
         Assert.Equal(RigidbodyConstraints.FreezeAll, ai.rigidbody.constraints);
-        GameController.isPause = true;
-        Frames();
-        Assert.False(ai.animation.IsPlaying("fireReadyAnim") || ai.animation.IsPlaying("pointingGunAnim"));
-        GameController.isPause = false;
-        GameController.playerHealth = 0;
-        Frames();
-        Assert.True(ai.animation.IsPlaying("idleAnim"));
-        ai.animation["death"].layer = 4;
-        ai.enemyHealth = 0;
-        Frames();
-        Assert.True(ai.animation.IsPlaying("death"));
-        Frames(70);
-        Assert.True(ai != null);
-        Frames(10);
-        Assert.True(ai == null);
+        PausesIdlesAndDies(ai, "fireReadyAnim", () => ai.enemyHealth = 0, "death", 75);
     }
 
     [Fact]

@@ -94,7 +94,7 @@ static class Program
         health.IdelAnim = Clip<AnimationClip>("rest");
     }
 
-    static int FindObjectsOn() => GameObject.FindGameObjectsWithTag("Cars").Count(o => o.GetComponent<StaticEnemyAI>().enabled);
+    static GameObject[] PreyLeft() => GameObject.FindGameObjectsWithTag("Cars");
 
     static void Main()
     {
@@ -102,19 +102,19 @@ static class Program
         Host.Scene(1, Build);
         Host.Load(1);
         int frame = 0;
-        while (GameObject.FindGameObjectsWithTag("Cars").Length > 0 && frame < 600)
+        while (PreyLeft().Length > 0 && frame < 600)
         {
             Host.Step(1 / 30f);
             if (frame++ % 15 == 0)
                 Console.WriteLine($"--- {frame / 30f:0.0} s: LION attacking {DinoTriggerAttack.AttackAnim_bool}, " +
-                    $"enemyHealth {StaticEnemyAI.enemyHealth}, prey AI on {FindObjectsOn()}, patrol counters {patrol.counter} {patrol1.counter}, " +
-                    $"prey left {GameObject.FindGameObjectsWithTag("Cars").Length}");
+                    $"enemyHealth {StaticEnemyAI.enemyHealth}, prey AI on {PreyLeft().Count(o => o.GetComponent<StaticEnemyAI>().enabled)}, patrol counters {patrol.counter} {patrol1.counter}, " +
+                    $"prey left {PreyLeft().Length}");
         }
         Console.WriteLine($"--- after {frame / 30f:0.0} s the last frame drew:");
         foreach (var d in Host.Drawn)
             Console.WriteLine($"{d.what} {d.texture?.name ?? d.text} at ({d.rect.x:0}, {d.rect.y:0}) size {d.rect.width:0}x{d.rect.height:0}");
         Console.WriteLine("--- played: " + string.Join(", ", Host.Played.GroupBy(p => p).Select(g => $"{g.Key} x{g.Count()}")));
-        Console.WriteLine("prey left: " + GameObject.FindGameObjectsWithTag("Cars").Length);
+        Console.WriteLine("prey left: " + PreyLeft().Length);
         Console.WriteLine("StaticEnemyAI.enemyHealth: " + StaticEnemyAI.enemyHealth);
         Console.WriteLine("playerHealth.PlayerDie: " + playerHealth.PlayerDie);
     }

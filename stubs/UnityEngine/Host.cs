@@ -85,7 +85,8 @@ namespace UnityEngine
         }
 
         static bool Due(double due) => due <= Time.clock + 1e-6;
-        static bool Running(MonoBehaviour s) => s.enabled && !s.destroyed && s.go.active && !s.go.destroyed;
+        /// <summary>Ends come only at a frame's end, so a script taken from Live is not destroyed within it.</summary>
+        static bool Running(MonoBehaviour s) => s.enabled && s.go.active;
 
         static void PhysicsStep()
         {

@@ -66,8 +66,8 @@ namespace UnityEngine
                 var centre = sphere.transform.position;
                 var toCentre = centre - origin;
                 float r2 = sphere.radius * sphere.radius, along = Vector3.Dot(toCentre, way);
-                float off = Vector3.Dot(toCentre, toCentre) - along * along;
-                if (Vector3.Dot(toCentre, toCentre) <= r2 || along < 0 || off > r2) continue;
+                float apart2 = Vector3.Dot(toCentre, toCentre), off = apart2 - along * along;
+                if (apart2 <= r2 || along < 0 || off > r2) continue;
                 float distance = along - MathF.Sqrt(r2 - off);
                 if (distance >= best) continue;
                 best = distance;

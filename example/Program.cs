@@ -68,7 +68,7 @@ static class Program
         hunt.blood = Thing("blood", "Untagged", 0, 0);
         hunt.blood.SetActive(false);
         hunt.staticEny = Prey("deer", -1, 3);
-        hunt.staticEny1 = Prey("goat", 1, 4);
+        hunt.staticEny1 = Prey("goat", 1, 20);
         Flee(hunt.staticEny.gameObject.AddComponent<patrol>(), hunt.staticEny, -30, 40);
         Flee(hunt.staticEny1.gameObject.AddComponent<patrol1>(), hunt.staticEny1, 30, 40);
 

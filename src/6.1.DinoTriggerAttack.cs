@@ -61,9 +61,9 @@ public class DinoTriggerAttack : MonoBehaviour
 
             Invoke("health", 1.5f);
         }
-        // The enabled check makes each branch run once: disabling the enemy stops the next frame
-        // from queueing another delayed removal.
-        if (staticEny != null && staticEny.GetComponent<StaticEnemyAI>().enabled == true && StaticEnemyAI.enemyHealth <= 10)
+        // Only the prey last touched (EnemyDestroy) is let go. The enabled check makes each branch
+        // run once: disabling the enemy stops the next frame from queueing another delayed removal.
+        if (staticEny != null && staticEny.gameObject == EnemyDestroy && staticEny.GetComponent<StaticEnemyAI>().enabled == true && StaticEnemyAI.enemyHealth <= 10)
         {
             AttackAnim_bool = false;
             Invoke("delay", 1.5f);
@@ -75,7 +75,7 @@ public class DinoTriggerAttack : MonoBehaviour
             }
 
         }
-        if (staticEny1 != null && staticEny1.GetComponent<StaticEnemyAI>().enabled == true && StaticEnemyAI.enemyHealth <= 10)
+        if (staticEny1 != null && staticEny1.gameObject == EnemyDestroy && staticEny1.GetComponent<StaticEnemyAI>().enabled == true && StaticEnemyAI.enemyHealth <= 10)
         {
             AttackAnim_bool = false;
             Invoke("delay1", 4.5f);
@@ -87,7 +87,7 @@ public class DinoTriggerAttack : MonoBehaviour
             }
         }
 
-        if (staticEny2 != null && staticEny2.GetComponent<StaticEnemyAI>().enabled == true && StaticEnemyAI.enemyHealth <= 10)
+        if (staticEny2 != null && staticEny2.gameObject == EnemyDestroy && staticEny2.GetComponent<StaticEnemyAI>().enabled == true && StaticEnemyAI.enemyHealth <= 10)
         {
             AttackAnim_bool = false;
             Invoke("delay2", 4.5f);
@@ -98,7 +98,7 @@ public class DinoTriggerAttack : MonoBehaviour
                 staticEny2.enabled = false;
             }
         }
-        if (staticEny3 != null && staticEny3.GetComponent<StaticEnemyAI>().enabled == true && StaticEnemyAI.enemyHealth <= 10)
+        if (staticEny3 != null && staticEny3.gameObject == EnemyDestroy && staticEny3.GetComponent<StaticEnemyAI>().enabled == true && StaticEnemyAI.enemyHealth <= 10)
         {
             AttackAnim_bool = false;
             Invoke("delay3", 4.5f);
@@ -110,7 +110,7 @@ public class DinoTriggerAttack : MonoBehaviour
             }
         }
 
-        if (staticEny4 != null && staticEny4.GetComponent<StaticEnemyAI>().enabled == true && StaticEnemyAI.enemyHealth <= 10)
+        if (staticEny4 != null && staticEny4.gameObject == EnemyDestroy && staticEny4.GetComponent<StaticEnemyAI>().enabled == true && StaticEnemyAI.enemyHealth <= 10)
         {
             AttackAnim_bool = false;
             Invoke("delay4", 4.5f);
@@ -149,8 +149,9 @@ public class DinoTriggerAttack : MonoBehaviour
         if (box.gameObject.tag == "Cars")
         {
 
-            // Contact with a "Cars" collider starts the per-frame attack and damage in Update
-            // until something clears the flag.
+            // Contact with a "Cars" collider marks that prey and starts the per-frame attack and
+            // damage in Update until something clears the flag.
+            EnemyDestroy = box.gameObject;
             AttackAnim_bool = true;
         }
 

@@ -143,7 +143,7 @@ public class DinoEnemyAI : MonoBehaviour
 
                 if (!(this.transform.animation.IsPlaying(dyingOnBackAnim.name)) || !(this.transform.animation.IsPlaying(dyingOnBeltAnim.name)))
                     rigidbody.constraints = RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationX;
-                if ((transform.animation.IsPlaying(dyingOnBeltAnim.name)) || ((transform.animation.IsPlaying(dyingOnBeltAnim.name))))
+                if ((transform.animation.IsPlaying(dyingOnBeltAnim.name)) || ((transform.animation.IsPlaying(dyingOnBackAnim.name))))
                     rigidbody.constraints = RigidbodyConstraints.FreezeAll;
 
                 // The first frame inside the activation range only stops gun animations; the

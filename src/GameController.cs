@@ -14,10 +14,6 @@ public class GameController : MonoBehaviour
     /// </summary>
     public GameController()
     {
-        // The size is read once. Start's layout uses it, while OnGUI reads Screen directly each
-        // pass.
-        SW= Screen.width;
-        SH= Screen.height;
         DeathSound=true;
         Health_Percentage=100;
         isDeathAds=true;
@@ -323,8 +319,11 @@ public class GameController : MonoBehaviour
 
         score = 0;
 
-        // Health bar sizes scale with the height captured at construction, and the int cast
+        // The size is read here, as Unity forbids the Screen API in a constructor; OnGUI reads
+        // Screen directly each pass. Health bar sizes scale with this height, and the int cast
         // truncates. For example, SH = 720 gives width 239, height 30, X 122 and Y 46.
+        SW= Screen.width;
+        SH= Screen.height;
         btnHealthWidth=(int)(SH*0.332f);
         btnHealthHeight=(int)(SH*0.043f);
         btnHealthX=(int)(SH*0.17f);
@@ -490,8 +489,8 @@ public class GameController : MonoBehaviour
         if(!isPause)      GUI.Box(new Rect(Screen.width*0.42f, Screen.height*0.04f, Screen.width*0.025f, Screen.height*0.025f),string.Empty,guiSkin.customStyles[22]);
         GUI.Box(new Rect(Screen.width*0.006f, Screen.height*0.006f, Screen.width*0.99f, Screen.height*0.16f),string.Empty,guiSkin.customStyles[9]);
 
-        // Escape also stands for the Android back key. The pause step turns off radar1 and the
-        // three counter scripts, and the resume button turns them back on.
+        // Escape also stands for the Android back key. The pause step stops time and turns off
+        // radar1 and the three counter scripts, and the resume button turns them back on.
         if (GUI.Button(new Rect(Screen.width * 0.92f, Screen.height * 0.02f, Screen.width*0.05f, Screen.height * 0.1f),string.Empty,guiSkin.customStyles[1]) || ( Input.GetKeyDown (KeyCode.Escape)))
         {
 			radar1.SetActive(false);
@@ -499,6 +498,7 @@ public class GameController : MonoBehaviour
 			enemylengthScript1.enabled = false;
 			enemylengthScript2.enabled = false;
 			isPause = true;
+			Time.timeScale = 0;
 
         }
 
@@ -521,8 +521,8 @@ public class GameController : MonoBehaviour
             
             GUI.Box(new Rect(Screen.width*0.34f, Screen.height*0.2f,Screen.width*0.34f,Screen.height*0.6f),string.Empty,guiSkin.customStyles[5]);
 
-            // Resume turns back on exactly what the pause step turned off: the three counters and
-            // radar1.
+            // Resume turns back on exactly what the pause step turned off: the three counters,
+            // radar1 and time.
             if (GUI.Button(new Rect(Screen.width*0.38f, Screen.height*0.39f, Screen.width*0.22f, Screen.height*0.08f),string.Empty,guiSkin.customStyles[2]))
             {
                 isPause=false;

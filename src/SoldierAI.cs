@@ -62,8 +62,8 @@ public class SoldierAI : MonoBehaviour {
 			
 	    }
 	  }   
-	  //change speed if attack enemy
-	  if(Vector3.Distance(model.position, player.position) <= attackDist ) {	
+	  //change speed if attack enemy; a dying enemy attacks no more
+	  if(Vector3.Distance(model.position, player.position) <= attackDist && !model.animation.IsPlaying("Dead_2") && !model.animation.IsPlaying("Dead_HeadShot")) {	
 		print("here");
 			target = GameObject.Find("Player").transform;
 			var targetPos = target.position - transform.position;
@@ -72,23 +72,23 @@ public class SoldierAI : MonoBehaviour {
 			rotation.x = 0;
 			rotation.z = 0;
 			transform.rotation = rotation;
-			// This class never sets localSpeed back, so after the first attack the walk step above
-			// moves by zero.
+			// Stops the walk step above while attacking; the else below restores the speed.
 			localSpeed=0;
 			Attack();
 
-			// Replaces all constraints, so the body stays fixed for the rest of its life unless
-			// other code clears them.
+			// Replaces all constraints; nothing in this class clears them again.
 			this.rigidbody.constraints = RigidbodyConstraints.FreezeAll;
 
 		 }//end if for attack dist
+		 else localSpeed = tempspeed;
 	}
 		   
 	 
 // Attack function  for enemy class
 public void Attack(){ 	
 
-	// Only the layer change is guarded; Play below runs even while a death clip plays.
+	// Update calls Attack only while no death clip plays; the layer change is also skipped while
+	// the attack clip already plays.
 	if(!model.animation.IsPlaying(attackAnim.name) && 
 		!model.animation.IsPlaying("Dead_2") && 
 		!model.animation.IsPlaying("Dead_HeadShot") 

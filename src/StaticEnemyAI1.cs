@@ -83,16 +83,16 @@ public class StaticEnemyAI1 : MonoBehaviour {
 	// Update is called once per frame
 	public void Update () {
 		
-		// The rest of Update still runs after death, and a new 5.5 s removal is scheduled every
-		// frame; the earliest removes the object.
+		// A dead enemy does nothing else; a new 5.5 s removal is scheduled every frame, and the
+		// earliest removes the object.
 		if (enemyHealth <= 0)
         {
             model.animation.Stop(attackAnim.name);
             model.animation.Play(deathAnimation.name);
             Destroy(EnemyDestroy, 5.5f);
         }
-		// Pause overrides everything: all clips stop and the body is frozen.
-		if (GameController.isPause == true){
+		// Pause overrides the rest: all clips stop and the body is frozen.
+		else if (GameController.isPause == true){
 		    model.animation.Stop();
 		    rigidbody.constraints = RigidbodyConstraints.FreezeAll;
                 }

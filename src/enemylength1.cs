@@ -34,8 +34,12 @@ public class enemylength1 : MonoBehaviour
         if (enemylength1.enemycount <= 0)
         {
             Invoke("delay", 3f);
-            PlayerPrefs.SetString("level4cleared", "true");
-            PlayerPrefs.SetInt("Level4Completed", 1);
+            // Level 4 is cleared only once the wolves and boars are gone too.
+            if (enemylength.enemycount + enemylength2.enemycount <= 0)
+            {
+                PlayerPrefs.SetString("level4cleared", "true");
+                PlayerPrefs.SetInt("Level4Completed", 1);
+            }
             if (this.counter == 0)
             {
                 enemylength1.track = true;

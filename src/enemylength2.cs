@@ -33,8 +33,12 @@ public class enemylength2 : MonoBehaviour
         if (enemylength2.enemycount <= 0)
         {
             Invoke("delay", 3f);
-            PlayerPrefs.SetString("level4cleared", "true");
-            PlayerPrefs.SetInt("Level4Completed", 1);
+            // Level 4 is cleared only once the wolves and bears are gone too.
+            if (enemylength.enemycount + enemylength1.enemycount <= 0)
+            {
+                PlayerPrefs.SetString("level4cleared", "true");
+                PlayerPrefs.SetInt("Level4Completed", 1);
+            }
             if (this.counter == 0)
             {
                 enemylength2.track = true;

@@ -43,8 +43,8 @@ public class patrol : MonoBehaviour
             this._me.rotation = Quaternion.Slerp(this._me.rotation, Quaternion.LookRotation(this.target.position - this._me.position), Time.deltaTime * 9f);
             // Only yaw is kept, so the animal stays upright when the target is higher or lower.
             this._me.eulerAngles = new Vector3(0f, this._me.eulerAngles.y, 0f);
-            Vector3 velocity = this._me.TransformDirection(0f, 0f, this.localSpeed);
-            base.rigidbody.MovePosition(new Vector3(base.rigidbody.position.x, base.rigidbody.position.y, base.rigidbody.position.z) + velocity * Time.deltaTime);
+            // The localSpeed push goes toward the target and stops on it, so it never runs past.
+            base.rigidbody.MovePosition(Vector3.MoveTowards(base.rigidbody.position, this.target.position, this.localSpeed * Time.deltaTime));
         }
         // Unity's Vector3 equality allows a tiny tolerance; on arrival the rigidbody turns
         // kinematic so physics stops pushing it.
@@ -60,8 +60,8 @@ public class patrol : MonoBehaviour
             base.transform.position = Vector3.MoveTowards(base.transform.position, this.target.position, step2);
             this._me.rotation = Quaternion.Slerp(this._me.rotation, Quaternion.LookRotation(this.target.position - this._me.position), Time.deltaTime * 9f);
             this._me.eulerAngles = new Vector3(0f, this._me.eulerAngles.y, 0f);
-            Vector3 velocity = this._me.TransformDirection(0f, 0f, this.localSpeed);
-            base.rigidbody.MovePosition(new Vector3(base.rigidbody.position.x, base.rigidbody.position.y, base.rigidbody.position.z) + velocity * Time.deltaTime);
+            // The localSpeed push goes toward the target and stops on it, so it never runs past.
+            base.rigidbody.MovePosition(Vector3.MoveTowards(base.rigidbody.position, this.target.position, this.localSpeed * Time.deltaTime));
         }
         if (base.transform.position == this.target.transform.position)
         {

@@ -47,9 +47,8 @@ public class patrol4 : MonoBehaviour
 			// only yaw so the model stays upright.
 			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(target.position - _me.position), Time.deltaTime * 9f);
 			_me.eulerAngles = new Vector3(0f, _me.eulerAngles.y, 0f);
-			// Pushes localSpeed (default 4) units per second along the current facing direction.
-			Vector3 vector = _me.TransformDirection(0f, 0f, localSpeed);
-			rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + vector * Time.deltaTime);
+			// Pushes localSpeed (default 4) units per second toward the target, stopping on it.
+			rigidbody.MovePosition(Vector3.MoveTowards(rigidbody.position, target.position, localSpeed * Time.deltaTime));
 		}
 		// Unity's Vector3 equality is approximate, so a MoveTowards that lands on the target point
 		// triggers this.
@@ -65,8 +64,7 @@ public class patrol4 : MonoBehaviour
 			transform.position = Vector3.MoveTowards(transform.position, target.position, num2);
 			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(target.position - _me.position), Time.deltaTime * 9f);
 			_me.eulerAngles = new Vector3(0f, _me.eulerAngles.y, 0f);
-			Vector3 vector2 = _me.TransformDirection(0f, 0f, localSpeed);
-			rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + vector2 * Time.deltaTime);
+			rigidbody.MovePosition(Vector3.MoveTowards(rigidbody.position, target.position, localSpeed * Time.deltaTime));
 		}
 		if (transform.position == target.transform.position)
 		{

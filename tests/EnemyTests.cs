@@ -73,7 +73,7 @@ public class EnemyTests : Play
     }
 
     [Fact]
-    public void J16_raptor_runs_at_the_player_then_attacks_within_attack_distance()
+    public void J16_raptor_runs_at_the_player_attacks_within_attack_distance_and_stops_once_dead()
     {
         var player = Obj("Player", 0, 10, "Player");
         var ai = Raptor(player);
@@ -83,6 +83,9 @@ public class EnemyTests : Play
         player.transform.position = ai.transform.position + new Vector3(0, 0, 2);
         Frames();
         Assert.True(ai.animation.IsPlaying("attackAnim"));
+        ai.enemyHealth = 0;
+        Frames();
+        Assert.True(ai.animation.IsPlaying("deathAnimation") && !ai.animation.IsPlaying("attackAnim"));
     }
 
     [Fact]
@@ -148,7 +151,7 @@ public class EnemyTests : Play
     }
 
     [Fact]
-    public void J18_soldier_walks_at_the_player_then_faces_it_attacks_and_stops()
+    public void J18_soldier_walks_at_the_player_then_faces_it_attacks_and_stops_until_out_of_reach_or_dying()
     {
         var player = Obj("Player", 3, 10, "Player");
         Obj("Capsule");
@@ -168,6 +171,13 @@ public class EnemyTests : Play
         Assert.Equal(45, soldier.transform.eulerAngles.y, 0);
         Assert.Equal(RigidbodyConstraints.FreezeAll, soldier.rigidbody.constraints);
         Assert.Equal(2, Tagged("Flame"));
+        player.transform.position = stop + new Vector3(0, 0, 10);
+        Frames(3, 0.1f);
+        Assert.True(soldier.transform.position.z > stop.z + 0.1f);
+        soldier.animation.Play("Dead_2");
+        player.transform.position = soldier.transform.position + new Vector3(0, 0, 3);
+        Frames(1, 0.1f);
+        Assert.Equal(1, Tagged("Flame"));
     }
 
     [Theory]
@@ -193,7 +203,7 @@ public class EnemyTests : Play
             Frames(10);
             Assert.True(animal.rigidbody.isKinematic);
             Assert.True(animal.animation.IsPlaying("idleAnim"));
-            Assert.True(animal.transform.position.z > 1.5f);
+            Assert.Equal(new Vector3(0, 0, 2), animal.transform.position);
         }
     }
 
@@ -283,5 +293,25 @@ public class EnemyTests : Play
         Frames(10);
         Assert.True(Flag("pass"));
         Assert.False(Errors);
+    }
+
+    [Theory]
+    [InlineData("wolf")]
+    [InlineData("bear")]
+    [InlineData("boar")]
+    public void Level_4_is_cleared_only_once_wolves_bears_and_boars_are_all_gone(string last)
+    {
+        var counters = Obj("counters");
+        Add<enemylength>(counters);
+        Add<enemylength1>(counters);
+        Add<enemylength2>(counters);
+        var animals = new[] { "wolf", "bear", "boar" }.Select(kind => Obj(kind, tag: kind)).ToList();
+        Frames();
+        animals.Where(o => o.tag != last).ToList().ForEach(Object.Destroy);
+        Frames(2);
+        Assert.Equal(0, PlayerPrefs.GetInt("Level4Completed"));
+        Object.Destroy(GameObject.Find(last));
+        Frames(2);
+        Assert.Equal(("true", 1), (PlayerPrefs.GetString("level4cleared"), PlayerPrefs.GetInt("Level4Completed")));
     }
 }

@@ -130,9 +130,11 @@ public class LevelFlowTests : Play
         Assert.False(game.radar1.activeSelf || game.enemylengthScript.enabled || game.enemylengthScript1.enabled || game.enemylengthScript2.enabled);
         Assert.Equal(1, PlayerPrefs.GetInt("Pause"));
         Assert.True(Drew("mainMenuBG"));
+        Assert.Equal(0, Time.timeScale);
         Click(0.49f, 0.43f);
         Frames();
         Assert.False(GameController.isPause);
+        Assert.Equal(1, Time.timeScale);
         Assert.True(game.radar1.activeSelf && game.enemylengthScript.enabled && game.enemylengthScript1.enabled && game.enemylengthScript2.enabled);
         Assert.Equal(new[] { "btn_click" }, Host.Played);
     }

@@ -156,10 +156,11 @@ public class PlayerTests : Play
     }
 
     [Fact]
-    public void J14_touching_prey_starts_the_attack_until_the_prey_flees_and_is_destroyed()
+    public void J14_touching_prey_starts_the_attack_until_that_prey_alone_flees_and_is_destroyed()
     {
         var hunt = Lion();
         var prey = hunt.staticEny = Prey("deer", 0.5f);
+        var untouched = hunt.staticEny1 = Prey("goat", 20);
         var flee = Add<patrol>(prey.gameObject);
         flee.target = Obj("refuge", 0, 50).transform;
         flee.model = prey.transform;
@@ -171,6 +172,8 @@ public class PlayerTests : Play
         Frames(2);
         Assert.False(prey.enabled);
         Assert.Equal(1, patrol.counter);
+        Assert.True(untouched.enabled);
+        Assert.Equal(0, patrol1.counter);
         Frames(40);
         Assert.True(prey != null);
         Frames(5);

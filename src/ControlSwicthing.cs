@@ -9,7 +9,7 @@ public class ControlSwicthing : MonoBehaviour
     public PCRelativeControl PcScript;
 
     // Use this for initialization
-    new public void Start()
+    public void Start()
     {
         // Every platform except the Windows editor gets the touch scripts; the editor uses the
         // desktop control script. All three references must be assigned or Start throws.
@@ -31,12 +31,12 @@ public class ControlSwicthing : MonoBehaviour
     }
 
     // Update is called once per frame
-    new public void Update()
+    public void Update()
     {
 
     }
 
-    new public void Main()
+    public void Main()
     {
     }
 }

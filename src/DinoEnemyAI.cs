@@ -88,7 +88,7 @@ public class DinoEnemyAI : MonoBehaviour
 
     #region Start function
     // Use this for initialization
-    new public void Start()
+    public void Start()
     {
         // Health is per instance, unlike the static enemyHealth used by StaticEnemyAI.
         enemyHealth = 100;
@@ -113,7 +113,7 @@ public class DinoEnemyAI : MonoBehaviour
 
     #region Update function
     // Update is called once per frame
-    new public void Update()
+    public void Update()
     {
         // Checked every frame, so the death animation restarts each frame until the object is
         // destroyed 2.5 s later.
@@ -292,7 +292,7 @@ public class DinoEnemyAI : MonoBehaviour
     }
     #endregion
 
-    new public void Main()
+    public void Main()
     {
     }
 }

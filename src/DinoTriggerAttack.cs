@@ -30,7 +30,7 @@ public class DinoTriggerAttack : MonoBehaviour
     public StaticEnemyAI staticEny4;
 
     // Use this for initialization
-    new public void Start()
+    public void Start()
     {
         // Counts the "Enemy2" objects present at start; enemies spawned later are not included.
         Run = GameObject.FindGameObjectsWithTag("Enemy2");
@@ -50,7 +50,7 @@ public class DinoTriggerAttack : MonoBehaviour
 
 
     // Update is called once per frame
-    new public void Update()
+    public void Update()
     {
 
         // Invoke is queued again every frame while health stays at or below zero, so several
@@ -143,7 +143,7 @@ public class DinoTriggerAttack : MonoBehaviour
         guiSkin.customStyles[17].fontSize = Screen.width / 40;
     }
 
-    new public void OnTriggerEnter(Collider box)
+    public void OnTriggerEnter(Collider box)
     {
 
         if (box.gameObject.tag == "Cars")
@@ -249,7 +249,7 @@ public class DinoTriggerAttack : MonoBehaviour
 
     }
 
-    new public void Main()
+    public void Main()
     {
     }
 }

@@ -28,7 +28,7 @@ public class EnemyActivation1 : MonoBehaviour
     public static bool hit;
 
     // Use this for initialization
-    new public void Start()
+    public void Start()
     {
 
         hit = false;
@@ -44,7 +44,7 @@ public class EnemyActivation1 : MonoBehaviour
     }
 
     // Update is called once per frame
-    new public void Update()
+    public void Update()
     {
 
 
@@ -78,7 +78,7 @@ public class EnemyActivation1 : MonoBehaviour
             audio.PlayOneShot(dinoAudio, 2);
     }
 
-    new public void Main()
+    public void Main()
     {
         // Main is Unity's UnityScript entry point; here it enables the patrol once the hit flag is
         // set.

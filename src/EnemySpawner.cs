@@ -36,7 +36,7 @@ public class EnemySpawner : MonoBehaviour
     public bool AllEnemy_Bool;
 
     
-    new public void Start()
+    public void Start()
     {
         instantiateCounter1 = 1;
         instantiateCounter2 = 1;
@@ -57,7 +57,7 @@ public class EnemySpawner : MonoBehaviour
         enemyIns7 = (GameObject)Instantiate(enemy7, GameObject.Find("EnemyInst_Point7").transform.position, Quaternion.identity);
     }
 
-    new public void Update()
+    public void Update()
     {
         int rand = Random.Range(0, 5);
         // A slot respawns only after its enemy is destroyed; with the counter starting at 1 and
@@ -122,7 +122,7 @@ public class EnemySpawner : MonoBehaviour
 
     }
 
-    new public void Main()
+    public void Main()
     {
     }
 }

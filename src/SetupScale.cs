@@ -16,7 +16,7 @@ public class SetupScale : MonoBehaviour
 
 
     public ScaleModeExtended scalingMode = ScaleModeExtended.ScaleToFit;
-    new public void Awake()
+    public void Awake()
     {
 
         if (aspectRatioTypeInEditorMode != AspectRatioExtended.NAN)
@@ -94,7 +94,7 @@ public class SetupScale : MonoBehaviour
     }
 
 
-    new public void Main()
+    public void Main()
     {
     }
 }

@@ -3,9 +3,9 @@ using UnityEngine;
 [System.Serializable]
 public class DinoTriggerAttack : MonoBehaviour
 {
-    public UnityEngine.AnimationClip Attack;
-    public UnityEngine.AnimationClip Eat_Animation;
-    public UnityEngine.AnimationClip hippo;
+    public AnimationClip Attack;
+    public AnimationClip Eat_Animation;
+    public AnimationClip hippo;
     public GUISkin guiSkin;
     public Texture Eat_Enemy;
     public GameObject blood;

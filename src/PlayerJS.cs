@@ -1,6 +1,4 @@
-using System;
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 [System.Serializable]
 public class PlayerJS : MonoBehaviour
@@ -24,14 +22,14 @@ public class PlayerJS : MonoBehaviour
         {
             return;
         }
-        base.transform.Rotate(0f, this.joystickTouch.rightHorizontalInput, 0f);
-        CharacterController controller = (CharacterController)base.GetComponent(typeof(CharacterController));
+        transform.Rotate(0f, this.joystickTouch.rightHorizontalInput, 0f);
+        CharacterController controller = (CharacterController)GetComponent(typeof(CharacterController));
         // Joystick direction is read only while grounded, so in the air the last horizontal motion
         // carries on.
         if (controller.isGrounded)
         {
             this.moveDirection = new Vector3(this.joystickTouch.leftHorizontalInput, 0f, this.joystickTouch.leftVerticalInput);
-            this.moveDirection = base.transform.TransformDirection(this.moveDirection);
+            this.moveDirection = transform.TransformDirection(this.moveDirection);
             this.moveDirection *= this.speed;
         }
         // Gravity builds up in y each frame until grounded input rebuilds the vector.

@@ -57,7 +57,7 @@ public class SoldierAI : MonoBehaviour {
 				 // Step is localSpeed units per second along the facing, e.g. 0.8 gives 0.8 units
 				 // per second.
 				 var fwd = model.TransformDirection (0, 0, localSpeed);
-					this.rigidbody.MovePosition( new Vector3( (this.rigidbody.position.x), (this.rigidbody.position.y),(this.rigidbody.position. z))+ fwd * Time.deltaTime);
+					this.rigidbody.MovePosition(this.rigidbody.position + fwd * Time.deltaTime);
 					  model.animation.Play( moveAnim.name);
 			
 	    }

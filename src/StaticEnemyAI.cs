@@ -170,7 +170,7 @@ public class StaticEnemyAI : MonoBehaviour {
 			 model.rotation = Quaternion.Slerp(model.rotation, Quaternion.LookRotation(player.position - model.position), Time.deltaTime * 9);
 			 model.eulerAngles = new Vector3(0, model.eulerAngles.y, 0);
 			 var fwd = model.TransformDirection (0, 0, localSpeed);
-				this.rigidbody.MovePosition( new Vector3( (this.rigidbody.position.x), (this.rigidbody.position.y),(this.rigidbody.position. z))+ fwd * Time.deltaTime);
+				this.rigidbody.MovePosition(this.rigidbody.position + fwd * Time.deltaTime);
 				  model.animation.Play( runAnim.name);
 				 Debug.Log("Playing Run in Update ()");
 			}
@@ -256,7 +256,7 @@ public class StaticEnemyAI : MonoBehaviour {
 		 model.eulerAngles = new Vector3(0, model.eulerAngles.y, 0);
 		 // When called from Update, localSpeed is 0, so this step leaves the position unchanged.
 		 var fwd = model.TransformDirection (0, 0, localSpeed);
-		this.rigidbody.MovePosition( new Vector3( (this.rigidbody.position.x), (this.rigidbody.position.y),(this.rigidbody.position. z))+ fwd * Time.deltaTime);
+		this.rigidbody.MovePosition(this.rigidbody.position + fwd * Time.deltaTime);
 		// Play stops only clips on the same layer, so the attack clip on layer 1 keeps priority
 		// unless the run clip shares that layer.
 		model.animation.Play( runAnim.name);

@@ -116,7 +116,7 @@ public class StaticEnemyAI1 : MonoBehaviour {
 			 model.rotation = Quaternion.Slerp(model.rotation, Quaternion.LookRotation(player.position - model.position), Time.deltaTime * 9);
 			 model.eulerAngles = new Vector3(0, model.eulerAngles.y, 0);
 			 var fwd = model.TransformDirection (0, 0, localSpeed);
-				this.rigidbody.MovePosition( new Vector3( (this.rigidbody.position.x), (this.rigidbody.position.y),(this.rigidbody.position. z))+ fwd * Time.deltaTime);
+				this.rigidbody.MovePosition(this.rigidbody.position + fwd * Time.deltaTime);
 				  model.animation.Play( runAnim.name);
 	   }else if(Vector3.Distance(_me.position, player.position) <= attackDist) { // attack condition
 		     localSpeed=0;
@@ -166,7 +166,7 @@ public class StaticEnemyAI1 : MonoBehaviour {
 				 model.eulerAngles = new Vector3(0, model.eulerAngles.y, 0);
 				 // localSpeed is 0 when called from Update, so the body does not move.
 				 var fwd = model.TransformDirection (0, 0, localSpeed);
-					this.rigidbody.MovePosition( new Vector3( (this.rigidbody.position.x), (this.rigidbody.position.y),(this.rigidbody.position. z))+ fwd * Time.deltaTime);
+					this.rigidbody.MovePosition(this.rigidbody.position + fwd * Time.deltaTime);
 					  model.animation.Play( runAnim.name);
 					isZombieRun=false;	
 		
@@ -194,7 +194,7 @@ public class StaticEnemyAI1 : MonoBehaviour {
         model.rotation = Quaternion.Slerp(model.rotation, Quaternion.LookRotation(player.position - model.position), Time.deltaTime * 9);
         model.eulerAngles = new Vector3(0, model.eulerAngles.y, 0);
         // fwd1 comes from the constructor or inspector, not the current facing.
-        this.rigidbody.MovePosition(new Vector3((this.rigidbody.position.x), (this.rigidbody.position.y), (this.rigidbody.position.z)) + fwd1 * Time.deltaTime);
+        this.rigidbody.MovePosition(this.rigidbody.position + fwd1 * Time.deltaTime);
         model.animation.Play(runAnim.name);
 
         isZombieRun = false;

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 [System.Serializable]
 public class enemylength : MonoBehaviour
@@ -58,6 +57,6 @@ public class enemylength : MonoBehaviour
     {
         GUI.skin = this.guiSkin;
         // Index 21 is read, so guiSkin needs at least 22 custom styles.
-        GUI.Label(new Rect((float)Screen.width * 0.15f, (float)Screen.height * 0.42f, (float)Screen.width * 0.2f, (float)Screen.height * 0.4f), "2/" + this.enemy.Length, this.guiSkin.customStyles[21]);
+        GUI.Label(new Rect(Screen.width * 0.15f, Screen.height * 0.42f, Screen.width * 0.2f, Screen.height * 0.4f), "2/" + this.enemy.Length, this.guiSkin.customStyles[21]);
     }
 }

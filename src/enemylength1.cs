@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 [System.Serializable]
 public class enemylength1 : MonoBehaviour
@@ -58,8 +57,8 @@ public class enemylength1 : MonoBehaviour
     {
         GUI.skin = this.guiSkin;
         // The texture is drawn before the labels, so the counts appear on top of it.
-        GUI.DrawTexture(new Rect((float)Screen.width * 0.02f, (float)Screen.height * 0.2f, (float)Screen.width * 0.2f, (float)Screen.height * 0.42f), this.Blood_Draw);
+        GUI.DrawTexture(new Rect(Screen.width * 0.02f, Screen.height * 0.2f, Screen.width * 0.2f, Screen.height * 0.42f), this.Blood_Draw);
         // Index 20 is read, so guiSkin needs at least 21 custom styles.
-        GUI.Label(new Rect((float)Screen.width * 0.15f, (float)Screen.height * 0.32f, (float)Screen.width * 0.2f, (float)Screen.height * 0.4f), "2/" + this.enemy.Length, this.guiSkin.customStyles[20]);
+        GUI.Label(new Rect(Screen.width * 0.15f, Screen.height * 0.32f, Screen.width * 0.2f, Screen.height * 0.4f), "2/" + this.enemy.Length, this.guiSkin.customStyles[20]);
     }
 }

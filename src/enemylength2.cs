@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 [System.Serializable]
 public class enemylength2 : MonoBehaviour
@@ -57,6 +56,6 @@ public class enemylength2 : MonoBehaviour
     {
         GUI.skin = this.guiSkin;
         // Index 22 is read, so guiSkin needs at least 23 custom styles.
-        GUI.Label(new Rect((float)Screen.width * 0.15f, (float)Screen.height * 0.52f, (float)Screen.width * 0.2f, (float)Screen.height * 0.4f), "2/" + this.enemy.Length, this.guiSkin.customStyles[22]);
+        GUI.Label(new Rect(Screen.width * 0.15f, Screen.height * 0.52f, Screen.width * 0.2f, Screen.height * 0.4f), "2/" + this.enemy.Length, this.guiSkin.customStyles[22]);
     }
 }

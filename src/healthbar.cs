@@ -1,6 +1,4 @@
-using System;
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 [System.Serializable]
 public class healthbar : MonoBehaviour
@@ -17,8 +15,8 @@ public class healthbar : MonoBehaviour
     /// Screen size is captured when the component is created and does not follow later resolution
     /// changes.
     /// </summary>
-    private float SW = (float)Screen.width;
-    private float SH = (float)Screen.height;
+    private float SW = Screen.width;
+    private float SH = Screen.height;
     private float clockBGWidth;
     public float currentHealth;
     public float clockFGMaxWidth;
@@ -28,7 +26,7 @@ public class healthbar : MonoBehaviour
     {
         Debug.Log(this.currentHealth);
         this.currentHealth = 100f;
-        this.clockFGMaxWidth = (float)this.clockFG.width;
+        this.clockFGMaxWidth = this.clockFG.width;
         this.btnHealthWidth = this.SW * 0.332f;
         this.btnHealthHeight = this.SH * 0.053f;
         this.btnHealthX = this.SH * 0.13f;
@@ -45,7 +43,7 @@ public class healthbar : MonoBehaviour
         // The bar is drawn only while PlayerDie is within 0 to 1000.
         if (playerHealth.PlayerDie <= 1000 && playerHealth.PlayerDie >= 0)
         {
-            this.clockBGWidth = (float)Screen.width * 0.292f / 10f;
+            this.clockBGWidth = Screen.width * 0.292f / 10f;
             // At zero, newBarWidth keeps its last value.
             if (playerHealth.PlayerDie > 0)
                 if (playerHealth.PlayerDie == 1000)
@@ -60,9 +58,9 @@ public class healthbar : MonoBehaviour
                     // SW*0.111.
                     this.newBarWidth = this.currentHealth / 1000f * this.btnHealthWidth / 1.5f;
                 }
-            GUI.DrawTexture(new Rect(btnHealthX, btnHealthY, (float)Screen.width * 0.27f, btnHealthHeight), this.clockBG);
+            GUI.DrawTexture(new Rect(btnHealthX, btnHealthY, Screen.width * 0.27f, btnHealthHeight), this.clockBG);
             GUI.DrawTexture(new Rect(this.SW * 0.11f, this.SH * 0.065f + this.SH * 0.029f * 0.6f, this.newBarWidth, btnHealthHeight - btnHealthHeight * 1.6f), this.clockFG);
-            GUI.DrawTexture(new Rect((float)Screen.width * 0.05f, (float)Screen.height * 0.01f, (float)Screen.width * 0.05f, (float)Screen.height * 0.11f), this.dino_Button);
+            GUI.DrawTexture(new Rect(Screen.width * 0.05f, Screen.height * 0.01f, Screen.width * 0.05f, Screen.height * 0.11f), this.dino_Button);
         }
     }
 }

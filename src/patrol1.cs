@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 [System.Serializable]
 public class patrol1 : MonoBehaviour
@@ -21,10 +20,10 @@ public class patrol1 : MonoBehaviour
 
     public void Start()
     {
-        if (!(Object)this._me)
+        if (!this._me)
         {
             // Movement writes transform while rotation uses _me; both refer to this object.
-            this._me = base.transform;
+            this._me = transform;
         }
         // The idle clip plays once and stops instead of looping.
         this.model.animation[this.idleAnim.name].wrapMode = WrapMode.Once;
@@ -38,35 +37,35 @@ public class patrol1 : MonoBehaviour
             float step = this.speed * Time.deltaTime;
             // MoveTowards never overshoots target; e.g. speed 3 with a 0.02 s frame moves at most
             // 0.06 units.
-            base.transform.position = Vector3.MoveTowards(base.transform.position, this.target.position, step);
+            transform.position = Vector3.MoveTowards(transform.position, this.target.position, step);
             // Each frame closes deltaTime*9 of the remaining turn, about 0.15 at 60 fps.
             this._me.rotation = Quaternion.Slerp(this._me.rotation, Quaternion.LookRotation(this.target.position - this._me.position), Time.deltaTime * 9f);
             // Only yaw is kept, so the animal stays upright when the target is higher or lower.
             this._me.eulerAngles = new Vector3(0f, this._me.eulerAngles.y, 0f);
             // The localSpeed push goes toward the target and stops on it, so it never runs past.
-            base.rigidbody.MovePosition(Vector3.MoveTowards(base.rigidbody.position, this.target.position, this.localSpeed * Time.deltaTime));
+            rigidbody.MovePosition(Vector3.MoveTowards(rigidbody.position, this.target.position, this.localSpeed * Time.deltaTime));
         }
         // Unity's Vector3 equality allows a tiny tolerance; on arrival the rigidbody turns
         // kinematic so physics stops pushing it.
-        if (base.transform.position == this.target.transform.position)
+        if (transform.position == this.target.transform.position)
         {
             this.model.animation.Play(this.idleAnim.name);
-            base.rigidbody.isKinematic = true;
+            rigidbody.isKinematic = true;
         }
         if (patrol1.counter == 2)
         {
             this.model.animation.Play(this.runAnim.name);
             float step2 = this.speed * Time.deltaTime;
-            base.transform.position = Vector3.MoveTowards(base.transform.position, this.target.position, step2);
+            transform.position = Vector3.MoveTowards(transform.position, this.target.position, step2);
             this._me.rotation = Quaternion.Slerp(this._me.rotation, Quaternion.LookRotation(this.target.position - this._me.position), Time.deltaTime * 9f);
             this._me.eulerAngles = new Vector3(0f, this._me.eulerAngles.y, 0f);
             // The localSpeed push goes toward the target and stops on it, so it never runs past.
-            base.rigidbody.MovePosition(Vector3.MoveTowards(base.rigidbody.position, this.target.position, this.localSpeed * Time.deltaTime));
+            rigidbody.MovePosition(Vector3.MoveTowards(rigidbody.position, this.target.position, this.localSpeed * Time.deltaTime));
         }
-        if (base.transform.position == this.target.transform.position)
+        if (transform.position == this.target.transform.position)
         {
             this.model.animation.Play(this.idleAnim.name);
-            base.rigidbody.isKinematic = true;
+            rigidbody.isKinematic = true;
         }
     }
 }

@@ -29,18 +29,18 @@ public class patrol4 : MonoBehaviour
 	}
 	public virtual void Start()
 	{
-		if (!(bool)_me)
+		if (!_me)
 		{
 			_me = transform;
 		}
 		// Idle plays once instead of looping.
-		model.animation[((UnityEngine.Object)idleAnim).name].wrapMode = WrapMode.Once;
+		model.animation[idleAnim.name].wrapMode = WrapMode.Once;
 	}
 	public virtual void Update()
 	{
 		if (counter == 1)
 		{
-			model.animation.Play(((UnityEngine.Object)runAnim).name);
+			model.animation.Play(runAnim.name);
 			float num = speed * Time.deltaTime;
 			transform.position = Vector3.MoveTowards(transform.position, target.position, num);
 			// Slerp at 9 times deltaTime turns gradually toward the target; the next line keeps
@@ -54,12 +54,12 @@ public class patrol4 : MonoBehaviour
 		// triggers this.
 		if (transform.position == target.transform.position)
 		{
-			model.animation.Play(((UnityEngine.Object)idleAnim).name);
+			model.animation.Play(idleAnim.name);
 			rigidbody.isKinematic = true;
 		}
 		if (counter == 2)
 		{
-			model.animation.Play(((UnityEngine.Object)runAnim).name);
+			model.animation.Play(runAnim.name);
 			float num2 = speed * Time.deltaTime;
 			transform.position = Vector3.MoveTowards(transform.position, target.position, num2);
 			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(target.position - _me.position), Time.deltaTime * 9f);
@@ -68,7 +68,7 @@ public class patrol4 : MonoBehaviour
 		}
 		if (transform.position == target.transform.position)
 		{
-			model.animation.Play(((UnityEngine.Object)idleAnim).name);
+			model.animation.Play(idleAnim.name);
 			rigidbody.isKinematic = true;
 		}
 	}

@@ -40,10 +40,10 @@ public class playerHealth : MonoBehaviour
 		PlayerPrefs.SetInt("GameOver", 0);
 		Playermarna_bool1 = false;
 		PlayerDie = 1000;
-		model.animation[((UnityEngine.Object)deathAnim).name].wrapMode = WrapMode.ClampForever;
-		model.animation[((UnityEngine.Object)runAnim).name].wrapMode = WrapMode.Once;
-		model.animation[((UnityEngine.Object)AttackAnim).name].wrapMode = WrapMode.Once;
-		model.animation[((UnityEngine.Object)IdelAnim).name].wrapMode = WrapMode.Once;
+		model.animation[deathAnim.name].wrapMode = WrapMode.ClampForever;
+		model.animation[runAnim.name].wrapMode = WrapMode.Once;
+		model.animation[AttackAnim.name].wrapMode = WrapMode.Once;
+		model.animation[IdelAnim.name].wrapMode = WrapMode.Once;
 	}
 	public virtual void Update()
 	{
@@ -72,8 +72,8 @@ public class playerHealth : MonoBehaviour
 				PlayerPrefs.SetInt("GameOver", 1);
 				isDeathAds = false;
 			}
-			model.animation.Play(((UnityEngine.Object)deathAnim).name, PlayMode.StopAll);
-			model.animation[((UnityEngine.Object)deathAnim).name].wrapMode = WrapMode.ClampForever;
+			model.animation.Play(deathAnim.name, PlayMode.StopAll);
+			model.animation[deathAnim.name].wrapMode = WrapMode.ClampForever;
 			// Freezes scaled time. Both buttons set it back to 1 before loading, since timeScale
 			// carries over and the loaded scene would start frozen.
 			Time.timeScale = 0f;
@@ -83,14 +83,14 @@ public class playerHealth : MonoBehaviour
 			radar1.SetActive(false);
 			// Sizes scale with the screen: at 1920x1080 this is 422.4x86.4 at (729.6, 583.2). The
 			// skin needs at least five custom styles.
-			if (GUI.Button(new Rect((float)Screen.width * 0.38f, (float)Screen.height * 0.54f, (float)Screen.width * 0.22f, (float)Screen.height * 0.08f), string.Empty, guiSkin.customStyles[3]))
+			if (GUI.Button(new Rect(Screen.width * 0.38f, Screen.height * 0.54f, Screen.width * 0.22f, Screen.height * 0.08f), string.Empty, guiSkin.customStyles[3]))
 			{
 				radar1.SetActive(true);
 				Time.timeScale = 1f;
 				// Reloads the current scene; Start then resets health and the GameOver flag.
 				Application.LoadLevel(Application.loadedLevel);
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.38f, (float)Screen.height * 0.69f, (float)Screen.width * 0.22f, (float)Screen.height * 0.08f), string.Empty, guiSkin.customStyles[4]))
+			if (GUI.Button(new Rect(Screen.width * 0.38f, Screen.height * 0.69f, Screen.width * 0.22f, Screen.height * 0.08f), string.Empty, guiSkin.customStyles[4]))
 			{
 				Time.timeScale = 1f;
 				// Loads scene index 0 in the build list.

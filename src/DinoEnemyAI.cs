@@ -158,7 +158,7 @@ public class DinoEnemyAI : MonoBehaviour
                     // Speed 0 keeps the enemy in place while attacking; tempspeed restores it when
                     // the player leaves attack range.
                     localSpeed = 0;
-                    if (!(model.animation.IsPlaying("death")) || !(model.animation.IsPlaying("death")))
+                    if (!(model.animation.IsPlaying("death")))
                         Attack();//attack case
                     rigidbody.constraints = RigidbodyConstraints.FreezeAll;
                 }
@@ -190,7 +190,7 @@ public class DinoEnemyAI : MonoBehaviour
     #region Enemy Attack Function
     public void Attack()
     {
-        if ((model.animation.IsPlaying("death")) || (model.animation.IsPlaying("death")))
+        if (model.animation.IsPlaying("death"))
             return;
         model.animation.Play(attackAnim.name);
         GameObject obj = (GameObject)Instantiate(flame, flamePos.transform.position, flamePos.transform.rotation);
@@ -202,8 +202,6 @@ public class DinoEnemyAI : MonoBehaviour
         model.rotation = Quaternion.Slerp(model.rotation, Quaternion.LookRotation(player.position - model.position), Time.deltaTime * 9);
         // Only yaw is kept so the model turns toward the player without tilting.
         model.eulerAngles = new Vector3(0, model.eulerAngles.y, 0);
-
-        Vector3 forward = model.TransformDirection(0, 0, localSpeed);//for moving
 
         isZombieRun = false;
         // The flag allows one pending attack sound at a time; ZombieHitPlayer clears it half a

@@ -129,7 +129,7 @@ public class DinoTriggerAttack : MonoBehaviour
             // 99.
             StaticEnemyAI.enemyHealth = (int)(StaticEnemyAI.enemyHealth - .2f);
             // A blood object is spawned every frame while attacking and never destroyed here.
-            GameObject obj_blood = Instantiate(blood, transform.position, transform.rotation) as GameObject;
+            Instantiate(blood, transform.position, transform.rotation);
         }
     }
 

@@ -91,8 +91,7 @@ public void Attack(){
 	// the attack clip already plays.
 	if(!model.animation.IsPlaying(attackAnim.name) && 
 		!model.animation.IsPlaying("Dead_2") && 
-		!model.animation.IsPlaying("Dead_HeadShot") 
-		&& !model.animation.IsPlaying("Dead_2"))
+		!model.animation.IsPlaying("Dead_HeadShot"))
 		model.animation[attackAnim.name].layer = 1;
 	
 	model.animation.Play(attackAnim.name);

@@ -181,8 +181,7 @@ public class StaticEnemyAI : MonoBehaviour {
 			 
 				if(model.animation.IsPlaying(deathAnim.name) || 
 		              model.animation.IsPlaying("Death") ||
-			   		model.animation.IsPlaying ("MG_Die_on_back") ||
-				   model.animation.IsPlaying("MG_Die_on_back")
+			   		model.animation.IsPlaying ("MG_Die_on_back")
 	  	           ){
 			 model.animation.Stop(attackAnim.name);
 			}

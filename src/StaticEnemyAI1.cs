@@ -124,8 +124,7 @@ public class StaticEnemyAI1 : MonoBehaviour {
 				if(
 					   this.model.animation.IsPlaying("Daying_on_belt") ||
 					   this.model.animation.IsPlaying("Daying_on_back") ||
-					   this.model.animation.IsPlaying("MG_Die_on_back") ||
-					   model.animation.IsPlaying("MG_Die_on_back")
+					   this.model.animation.IsPlaying("MG_Die_on_back")
 					   )
 				{
 					model.animation.Stop(attackAnim.name);

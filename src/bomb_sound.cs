@@ -6,17 +6,11 @@ public class bomb_sound : MonoBehaviour {
 	public GameObject SoundOff;
 	
 	
-	public bomb_sound(){
-		
-	}
-	
 	// Update is called once per frame
 	public void Update () {
 		// Read every frame; only the exact text "True" shows SoundOff, and any other value hides
 		// it.
-		string tt = PlayerPrefs.GetString("Sound Status");
-
-        if (tt == "True")
+        if (PlayerPrefs.GetString("Sound Status") == "True")
         {
             SoundOff.SetActive(true);
         }

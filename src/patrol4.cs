@@ -24,9 +24,6 @@ public class patrol4 : MonoBehaviour
 	{
 		localSpeed = 4f;
 	}
-	static patrol4()
-	{
-	}
 	public virtual void Start()
 	{
 		if (!_me)

@@ -99,9 +99,9 @@ public void Attack(){
 		   	
 			 
 			// The flame exists for 0.07 s per Attack call, and Attack runs every frame in range.
-			var bgo = Instantiate(flame,posGo.transform.position,posGo.transform.rotation);
+			var flameObject = Instantiate(flame,posGo.transform.position,posGo.transform.rotation);
 						
-	        Destroy(bgo,0.07f);
+	        Destroy(flameObject,0.07f);
 			transform.animation.CrossFade(idleAnim.name, 0.2f);
 			model.animation.Stop(idleAnim.name); 
 			var ray = checkHitByEnemy.transform.position-transform.position;
@@ -111,11 +111,11 @@ public void Attack(){
 				 if (Physics.Raycast(transform.position, ray, out hit)) {
 					if(hit.collider.tag == "Player"){
 					
-					Vector3 refle = hit.point- transform.position;
-					Vector3 direction2 = Vector3.Reflect(refle, hit.normal);
+					Vector3 incomingVec = hit.point- transform.position;
+					Vector3 reflectVec = Vector3.Reflect(incomingVec, hit.normal);
 					   
 					Debug.DrawLine(transform.position, hit.point, Color.red);
-					Debug.DrawRay (hit.point, direction2, Color.green);
+					Debug.DrawRay (hit.point, reflectVec, Color.green);
 										
 					}//PLayer end
 					}//Trigger Main end 	

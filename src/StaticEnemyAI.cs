@@ -128,9 +128,9 @@ public class StaticEnemyAI : MonoBehaviour {
     {
 		// Bar scales with health percent, e.g. max 4 and health 50 give z = 2.
 		float health_local=maxHealthBarSize*enemyHealth*0.01f;
-		Vector3 t=Health1.transform.localScale;
-		t.z=health_local;
-		Health1.transform.localScale=t;
+		Vector3 barScale=Health1.transform.localScale;
+		barScale.z=health_local;
+		Health1.transform.localScale=barScale;
 		
 
        
@@ -224,10 +224,10 @@ public class StaticEnemyAI : MonoBehaviour {
 	}
     public void ZombieHitPlayer()
 	{
-		// Integer Range excludes the max, so x is 0 or 1.
-		var x=Random.Range(0,2);
+		// Integer Range excludes the max, so randomRes is 0 or 1.
+		var randomRes=Random.Range(0,2);
 						
-			if(x==0){
+			if(randomRes==0){
 			audio.PlayOneShot(zombieAttack1,2.0f);
 			}else{
 			audio.PlayOneShot(zombieAttack2,2.0f);

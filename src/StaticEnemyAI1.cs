@@ -143,10 +143,10 @@ public class StaticEnemyAI1 : MonoBehaviour {
 	}//update end
     public void ZombieHitPlayer()
 	{
-		// Integer Range excludes the max, so x is 0 or 1.
-		var x=Random.Range(0,2);
+		// Integer Range excludes the max, so randomRes is 0 or 1.
+		var randomRes=Random.Range(0,2);
 						
-			if(x==0){
+			if(randomRes==0){
 			audio.PlayOneShot(zombieAttack1,2.0f);
 			}else{
 			audio.PlayOneShot(zombieAttack2,2.0f);

@@ -38,8 +38,8 @@ public class patrol4 : MonoBehaviour
 		if (counter == 1)
 		{
 			model.animation.Play(runAnim.name);
-			float num = speed * Time.deltaTime;
-			transform.position = Vector3.MoveTowards(transform.position, target.position, num);
+			float step = speed * Time.deltaTime;
+			transform.position = Vector3.MoveTowards(transform.position, target.position, step);
 			// Slerp at 9 times deltaTime turns gradually toward the target; the next line keeps
 			// only yaw so the model stays upright.
 			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(target.position - _me.position), Time.deltaTime * 9f);
@@ -57,8 +57,8 @@ public class patrol4 : MonoBehaviour
 		if (counter == 2)
 		{
 			model.animation.Play(runAnim.name);
-			float num2 = speed * Time.deltaTime;
-			transform.position = Vector3.MoveTowards(transform.position, target.position, num2);
+			float step2 = speed * Time.deltaTime;
+			transform.position = Vector3.MoveTowards(transform.position, target.position, step2);
 			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(target.position - _me.position), Time.deltaTime * 9f);
 			_me.eulerAngles = new Vector3(0f, _me.eulerAngles.y, 0f);
 			rigidbody.MovePosition(Vector3.MoveTowards(rigidbody.position, target.position, localSpeed * Time.deltaTime));

@@ -4,11 +4,11 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-/// <summary>Enemies and prey: their AI, patrols, activation, spawning and counters (J15 to J23).</summary>
+/// <summary>Enemies and prey: their AI, patrols, activation, spawning and counters.</summary>
 public class EnemyTests : Play
 {
     [Fact]
-    public void J15_static_enemy_attacks_the_player_within_attack_distance()
+    public void Static_enemy_attacks_the_player_within_attack_distance()
     {
         Obj("Player", 0, 3, "Player");
         var ai = Prey("deer", 0);
@@ -73,7 +73,7 @@ public class EnemyTests : Play
     }
 
     [Fact]
-    public void J16_raptor_runs_at_the_player_attacks_within_attack_distance_and_stops_once_dead()
+    public void Raptor_runs_at_the_player_attacks_within_attack_distance_and_stops_once_dead()
     {
         var player = Obj("Player", 0, 10, "Player");
         var ai = Raptor(player);
@@ -119,7 +119,7 @@ public class EnemyTests : Play
     }
 
     [Fact]
-    public void J17_dinosaur_flame_hurts_the_player_and_its_hurt_sound_waits_2_5_s()
+    public void Dinosaur_flame_hurts_the_player_and_its_hurt_sound_waits_2_5_s()
     {
         PlayerPrefs.SetString("Sound Status", "True");
         GameController.playerHealth = 1000;
@@ -151,7 +151,7 @@ public class EnemyTests : Play
     }
 
     [Fact]
-    public void J18_soldier_walks_at_the_player_then_faces_it_attacks_and_stops_until_out_of_reach_or_dying()
+    public void Soldier_walks_at_the_player_then_faces_it_attacks_and_stops_until_out_of_reach_or_dying()
     {
         var player = Obj("Player", 3, 10, "Player");
         Obj("Capsule");
@@ -186,7 +186,7 @@ public class EnemyTests : Play
     [InlineData(typeof(patrol2))]
     [InlineData(typeof(patrol3))]
     [InlineData(typeof(patrol4))]
-    public void J19_patrol_runs_to_its_target_at_counter_1_or_2_and_stays_at_0(Type type)
+    public void Patrol_runs_to_its_target_at_counter_1_or_2_and_stays_at_0(Type type)
     {
         foreach (int counter in new[] { 1, 2 })
         {
@@ -208,7 +208,7 @@ public class EnemyTests : Play
     }
 
     [Fact]
-    public void J20_activation_runs_the_patrol_near_the_player_and_walks_far_off()
+    public void Activation_runs_the_patrol_near_the_player_and_walks_far_off()
     {
         var player = Obj("Player", 0, 50, "Player");
         var bear = Body("bear");
@@ -233,7 +233,7 @@ public class EnemyTests : Play
     }
 
     [Fact]
-    public void J21_switcher_patrols_far_off_and_runs_the_AI_near_the_player()
+    public void Switcher_patrols_far_off_and_runs_the_AI_near_the_player()
     {
         var player = Obj("Player", 0, 31, "Player");
         var wolf = Obj("wolf");
@@ -249,7 +249,7 @@ public class EnemyTests : Play
     }
 
     [Fact]
-    public void J22_spawner_respawns_each_slot_five_times_then_raises_the_objective_once()
+    public void Spawner_respawns_each_slot_five_times_then_raises_the_objective_once()
     {
         var spawner = Add<EnemySpawner>(Obj("spawner"));
         for (int i = 1; i <= 7; i++)
@@ -275,7 +275,7 @@ public class EnemyTests : Play
     [InlineData(typeof(enemylength), "wolf")]
     [InlineData(typeof(enemylength1), "bear")]
     [InlineData(typeof(enemylength2), "boar")]
-    public void J23_counter_labels_the_animals_left_and_passes_3_s_after_the_last(Type type, string animal)
+    public void Counter_labels_the_animals_left_and_passes_3_s_after_the_last(Type type, string animal)
     {
         bool Flag(string name) => (bool)type.GetField(name).GetValue(null);
         var first = Obj("first", tag: animal);

@@ -2,11 +2,11 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>GameController: the HUD and the flow of a level (J1 to J9).</summary>
+/// <summary>GameController: the HUD and the flow of a level.</summary>
 public class LevelFlowTests : Play
 {
     [Fact]
-    public void J1_start_shows_the_player_and_resets_the_level()
+    public void Start_shows_the_player_and_resets_the_level()
     {
         foreach (var key in new[] { "Pause", "GameOver", "LevelClear" }) PlayerPrefs.SetInt(key, 1);
         GameController.score = 9;
@@ -25,7 +25,7 @@ public class LevelFlowTests : Play
     }
 
     [Fact]
-    public void J2_killed_is_set_once_a_frame_starts_with_no_enemy_left()
+    public void Killed_is_set_once_a_frame_starts_with_no_enemy_left()
     {
         Game();
         var raptor = Obj("raptor", tag: "Enemy");
@@ -38,7 +38,7 @@ public class LevelFlowTests : Play
     }
 
     [Fact]
-    public void J3_objectives_follow_the_loaded_level_and_O_sets_its_flag()
+    public void Objectives_follow_the_loaded_level_and_O_sets_its_flag()
     {
         Host.Load(2);
         Game();
@@ -63,7 +63,7 @@ public class LevelFlowTests : Play
     }
 
     [Fact]
-    public void J4_picked_up_bombs_are_shown_on_level_2()
+    public void Picked_up_bombs_are_shown_on_level_2()
     {
         Host.Load(2);
         var game = Game();
@@ -75,7 +75,7 @@ public class LevelFlowTests : Play
     }
 
     [Fact]
-    public void J5_picked_up_guns_shut_their_turrets_down_on_level_3()
+    public void Picked_up_guns_shut_their_turrets_down_on_level_3()
     {
         Host.Load(3);
         var game = Game();
@@ -100,7 +100,7 @@ public class LevelFlowTests : Play
     }
 
     [Fact]
-    public void J6_hud_is_drawn_and_a_dinosaur_hit_covers_the_screen_in_blood_for_0_2_s()
+    public void HUD_is_drawn_and_a_dinosaur_hit_covers_the_screen_in_blood_for_0_2_s()
     {
         var game = Game();
         var dino = Dino();
@@ -119,7 +119,7 @@ public class LevelFlowTests : Play
     }
 
     [Fact]
-    public void J7_pause_button_opens_the_menu_and_resume_closes_it()
+    public void Pause_button_opens_the_menu_and_resume_closes_it()
     {
         PlayerPrefs.SetString("Sound Status", "True");
         var game = Game();
@@ -171,7 +171,7 @@ public class LevelFlowTests : Play
     }
 
     [Fact]
-    public void J8_death_screen_keeps_the_best_score_and_plays_the_death_sound_once()
+    public void Death_screen_keeps_the_best_score_and_plays_the_death_sound_once()
     {
         PlayerPrefs.SetString("Sound Status", "True");
         PlayerPrefs.SetInt("bestScore", 3);
@@ -210,7 +210,7 @@ public class LevelFlowTests : Play
     }
 
     [Fact]
-    public void J9_load_starts_the_large_activity_indicator()
+    public void Load_starts_the_large_activity_indicator()
     {
         Game().Load().MoveNext();
         Assert.Equal(new[] { "Activity indicator style Large", "Activity indicator started" }, Host.Logged);

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The player: game over, health bar, moving, controls and hunting (J10 to J14).</summary>
+/// <summary>The player: game over, health bar, moving, controls and hunting.</summary>
 public class PlayerTests : Play
 {
     static playerHealth Hero()
@@ -15,7 +15,7 @@ public class PlayerTests : Play
     }
 
     [Fact]
-    public void J10_player_death_shows_game_over_and_restart_runs_time_again()
+    public void Player_death_shows_game_over_and_restart_runs_time_again()
     {
         PlayerPrefs.SetInt("GameOver", 1);
         Host.Scene(1, () => Hero());
@@ -56,7 +56,7 @@ public class PlayerTests : Play
     }
 
     [Fact]
-    public void J11_health_bar_width_follows_player_health_within_0_to_1000()
+    public void Health_bar_width_follows_player_health_within_0_to_1000()
     {
         Add<healthbar>(Obj("hud"));
         float Bar() => Host.Drawn.Single(d => d.texture.name == "clockFG").rect.width;
@@ -87,7 +87,7 @@ public class PlayerTests : Play
     }
 
     [Fact]
-    public void J12_joystick_turns_and_moves_the_player_and_gravity_pulls_it_down()
+    public void Joystick_turns_and_moves_the_player_and_gravity_pulls_it_down()
     {
         GameController.playerHealth = 1000;
         var stick = Walker(1);
@@ -126,7 +126,7 @@ public class PlayerTests : Play
     }
 
     [Fact]
-    public void J13_touch_controls_everywhere_but_the_windows_editor()
+    public void Touch_controls_everywhere_but_the_windows_editor()
     {
         foreach (var (platform, touch) in new[] { (RuntimePlatform.Android, true), (RuntimePlatform.WindowsEditor, false) })
         {
@@ -156,7 +156,7 @@ public class PlayerTests : Play
     }
 
     [Fact]
-    public void J14_touching_prey_starts_the_attack_until_that_prey_alone_flees_and_is_destroyed()
+    public void Touching_prey_starts_the_attack_until_that_prey_alone_flees_and_is_destroyed()
     {
         var hunt = Lion();
         var prey = hunt.staticEny = Prey("deer", 0.5f);

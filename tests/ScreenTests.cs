@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Screen scaling and the sound switch (J24, J25).</summary>
+/// <summary>Screen scaling and the sound switch.</summary>
 public class ScreenTests : Play
 {
     static Vector3 Scaled(AspectRatioExtended editor, ScaleModeExtended mode)
@@ -17,7 +17,7 @@ public class ScreenTests : Play
     }
 
     [Fact]
-    public void J24_iphone_art_shrinks_or_widens_on_a_4_3_screen_and_is_left_alone_unset()
+    public void iPhone_art_shrinks_or_widens_on_a_4_3_screen_and_is_left_alone_unset()
     {
         Host.SetScreen(1024, 768);
         Assert.Equal(0.889f, Scaled(AspectRatioExtended.iPhone, ScaleModeExtended.ScaleToFit).y, 3);
@@ -37,7 +37,7 @@ public class ScreenTests : Play
     }
 
     [Fact]
-    public void J25_sound_off_sign_shows_while_sound_is_on()
+    public void Sound_off_sign_shows_while_sound_is_on()
     {
         var sign = Add<bomb_sound>(Obj("bomb")).SoundOff = Obj("SoundOff");
         PlayerPrefs.SetString("Sound Status", "True");
